@@ -251,6 +251,7 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 
 				if (SelectedPages.Count > 1) // multiple pages selected
 				{
+					_numberOfPagesToProcess = SelectedPages.OfType<PageViewModel>().Count(page => page.LayoutId != value);
 					Boolean isLookChanged = false;
 
 					foreach (PageViewModel page in SelectedPages)
@@ -272,6 +273,9 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 					_selectedPage.LayoutUpdateOperationId = updateId;
 					_selectedPage.LayoutId = value;
 				}
+
+				else
+					IsLoading = false;
 
 				NotifyPropertyChanged(_selectedPageLayoutIdChangedArgs);
             }
@@ -662,8 +666,7 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 			{
 				Interlocked.Increment(ref _numberOfPagesProcessed);
 
-				Double progressPerItem = _numberOfPagesToProcess / 100.0;
-				LoadingProgress = (Int32)(_numberOfPagesProcessed / progressPerItem);
+				LoadingProgress = _numberOfPagesProcessed * 100 / _numberOfPagesToProcess;
 
 				if (LoadingProgress == 100)
 				{
