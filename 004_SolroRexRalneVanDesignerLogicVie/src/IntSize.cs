@@ -57,27 +57,13 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 		public Int32 Width
 		{
 			get { return _width; }
-			set
-			{
-				CheckRange(value, _minimumWidth, _maximumWidth);
-				Int32 oldValue = _width;
-				_width = value;
-				if (!Report(_widthName, value, "Width"))
-					_width = oldValue;
-			}
+			set { SetValue(ref _width, value, _minimumWidth, _maximumWidth, _widthName, "Width"); }
 		}
 
 		public Int32 Height
 		{
 			get { return _height; }
-			set
-			{
-				CheckRange(value, _minimumHeight, _maximumHeight);
-				Int32 oldValue = _height;
-				_height = value;
-				if (!Report(_heightName, value, "Height"))
-					_height = oldValue;
-			}
+			set { SetValue(ref _height, value, _minimumHeight, _maximumHeight, _heightName, "Height"); }
 		}
 
 		#endregion Properties
@@ -89,28 +75,27 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 			return _width + " x " + _height;
 		}
 
-		private static void CheckRange(Int32 value, Int32 minimum, Int32 maximum)
+		/// <summary>
+		/// Stores a value within its bounds, reports it and tells listeners; the old value comes
+		/// back when the report fails.
+		/// </summary>
+		private void SetValue(ref Int32 field, Int32 value, Int32 minimum, Int32 maximum, String name, String propertyName)
 		{
 			if (value < minimum || value > maximum)
 				throw new ArgumentOutOfRangeException("value", value, String.Format("Must be from {0} to {1}.", minimum, maximum));
-		}
 
-		/// <summary>
-		/// Reports the stored value and tells listeners; false when the report failed.
-		/// </summary>
-		private Boolean Report(String name, Int32 value, String propertyName)
-		{
+			Int32 oldValue = field;
+			field = value;
 			try
 			{
 				_updateValue.Invoke(name, value.ToString(), false, false);
 				PropertyChangedEventHandler handler = PropertyChanged;
 				if (handler != null)
 					handler(this, new PropertyChangedEventArgs(propertyName));
-				return true;
 			}
 			catch
 			{
-				return false;
+				field = oldValue;
 			}
 		}
 

@@ -69,9 +69,7 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 
 			_desiredSize = new Size(GeneralSettings.Settings.BookSize.Width, GeneralSettings.Settings.BookSize.Height);
 			BackgroundImage = GeneralSettings.BackgroundImage;
-			Placement placement;
-			if (Enum.TryParse<Placement>(GeneralSettings.BackgroundImagePlacement, out placement))
-				BackgroundImagePlacement = placement;
+			BackgroundImagePlacement = GeneralSettings.Settings.BackgroundImagePlacement;
 
 			// A page loaded from a project takes its photos, cell by cell, from the saved page data.
 			IEnumerable<String> photos = page.PagePredefinedLayout != null
