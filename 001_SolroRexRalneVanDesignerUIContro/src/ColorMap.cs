@@ -57,6 +57,9 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 
 		public ColorMap()
 		{
+			// The metadata default is one NotifiedColor instance shared by every map. A current value
+			// gives each map its own instance, and a template binding or local value still replaces it.
+			SetCurrentValue(SelectedColorProperty, new NotifiedColor((byte) 255, (byte) 255, (byte) 255));
 			this.SizeChanged += OnSizeChanged;
 		}
 
@@ -120,6 +123,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 			changeSource = ChangeSource.Position;
 
 			newValue = LimitPosition(newValue);
+			SetCurrentValue(PositionProperty, newValue);
 
 			UpdateColorFromPosition(newValue);
 
@@ -155,7 +159,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 			if (newValue != null)
 				newValue.PropertyChanged += OnColorPropertyChanged;
 
-			if (imageBorder != null)
+			if (imageBorder != null && newValue != null)
 			{
 				Color hColor = HColor;
 				// Position and hue are derived from the color; their own handlers return early
@@ -215,9 +219,9 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 			imageBorder.MouseLeftButtonDown += OnMouseLeftButtonDown;
 			imageBorder.MouseMove += OnMouseMove;
 
-			// Reassigned only after imageBorder is set, since the selected-color handler skips
-			// deriving position and hue while the border is null.
-			SelectedColor = SelectedColor;
+			// Called only after imageBorder is set, since the selected-color handler skips deriving
+			// position and hue while the border is null; assigning the same value would not call it.
+			OnSelectedColorChanged(SelectedColor, SelectedColor);
 
 			base.OnApplyTemplate();
 		}
@@ -270,7 +274,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 
 		private void UpdateColorFromPosition(Point position)
 		{
-			if (imageBorder == null)
+			if (imageBorder == null || SelectedColor == null)
 				return;
 
 			// set position/color
@@ -302,7 +306,8 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 		{
 			// Reassigns the same color; if NotifiedColor raises PropertyChanged on that, position
 			// and hue are re-derived for the new size.
-			SelectedColor.Color = SelectedColor.Color;
+			if (SelectedColor != null)
+				SelectedColor.Color = SelectedColor.Color;
 		}
 
 		private void UpdateColorMap()

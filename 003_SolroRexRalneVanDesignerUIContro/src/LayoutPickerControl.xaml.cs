@@ -13,7 +13,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
         #region DependencyProperty LayoutId
 
         public static readonly DependencyProperty LayoutIdProperty =
-            DependencyProperty.Register("LayoutId", typeof(string), typeof(LayoutPickerControl), new UIPropertyMetadata("1.1"));
+            DependencyProperty.Register("LayoutId", typeof(string), typeof(LayoutPickerControl), new UIPropertyMetadata("1.1", OnLayoutIdChanged));
         #endregion
         #region Routed event
 
@@ -31,50 +31,54 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
         public LayoutPickerControl()
         {
             InitializeComponent();
-            // The header shows "3.2" while the property default is "1.1", until LayoutId is set
-            // through the CLR setter.
-            currentLayout.Header = LayoutLoader.GetLayout("3.2");
+            // The default LayoutId raises no change, so its header and checks are set here.
+            OnLayoutIdChanged(LayoutId);
         }
 
         public string LayoutId
         {
             get { return (string)GetValue(LayoutIdProperty); }
-            set 
-            { 
-                // Setting the property through SetValue or a binding skips the code below, so the
-                // header and checks only follow changes made through this setter.
-                SetValue(LayoutIdProperty, value);
-                // A new Grid is built each time, since the menu items already own theirs.
-                currentLayout.Header =  LayoutLoader.GetLayout(value);
+            set { SetValue(LayoutIdProperty, value); }
+        }
 
-                // Substring throws on an empty id, so the id must have at least one character.
-                var numberOfPhotos = value.Substring(0, 1);
+        private static void OnLayoutIdChanged(DependencyObject o, DependencyPropertyChangedEventArgs e)
+        {
+            ((LayoutPickerControl)o).OnLayoutIdChanged((string)e.NewValue);
+        }
 
-                //Select item in menu, that equals to
-                //changed value of Designer.Layout.Id
-                foreach (var li in currentLayout.Items.OfType<MenuItem>())
-                {
-                    // Parent items are tagged with the photo count, which is the first character
-                    // of the id; with "3.2" only the item tagged "3" is checked. An id of ten
-                    // photos or more would match on its first digit only.
-                    if (li.Tag.ToString() == numberOfPhotos)
-                        li.IsChecked = true;
-                    else
-                        li.IsChecked = false;
-                    if(li.HasItems)
-                        foreach (var liSub in li.Items.OfType<MenuItem>())
+        // Runs for every change of LayoutId, through the setter, SetValue or a binding.
+        private void OnLayoutIdChanged(string value)
+        {
+            // A new Grid is built each time, since the menu items already own theirs.
+            currentLayout.Header =  LayoutLoader.GetLayout(value);
+
+            // Substring throws on an empty id, so the id must have at least one character.
+            var numberOfPhotos = value.Substring(0, 1);
+
+            //Select item in menu, that equals to
+            //changed value of Designer.Layout.Id
+            foreach (var li in currentLayout.Items.OfType<MenuItem>())
+            {
+                // Parent items are tagged with the photo count, which is the first character
+                // of the id; with "3.2" only the item tagged "3" is checked. An id of ten
+                // photos or more would match on its first digit only.
+                if (li.Tag.ToString() == numberOfPhotos)
+                    li.IsChecked = true;
+                else
+                    li.IsChecked = false;
+                if(li.HasItems)
+                    foreach (var liSub in li.Items.OfType<MenuItem>())
+                    {
+                        // Sub-items carry the full id, so exactly one of them stays checked.
+                        if (liSub.Tag.ToString() == value)
                         {
-                            // Sub-items carry the full id, so exactly one of them stays checked.
-                            if (liSub.Tag.ToString() == value)
-                            {
-                                liSub.IsChecked = true;
-                            }
-                            else
-                            {
-                                liSub.IsChecked = false;
-                            }
+                            liSub.IsChecked = true;
                         }
-                }
+                        else
+                        {
+                            liSub.IsChecked = false;
+                        }
+                    }
             }
         }
 
@@ -107,8 +111,8 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
                     }
             }
             // The id is read from the Tag of the Grid in the clicked item's header, so every
-            // selectable item needs a Grid header with a Tag. Clicking the top item itself reaches
-            // here too.
+            // selectable item needs a Grid header with a Tag. Items with sub-items, the top item
+            // among them, open their submenu and raise no Click.
             LayoutId = ((Grid)((MenuItem)(e.OriginalSource)).Header).Tag.ToString();
             var numberOfPhotos = LayoutId.Substring(0, 1);
 

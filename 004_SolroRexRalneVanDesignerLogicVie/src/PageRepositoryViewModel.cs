@@ -411,7 +411,7 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
             else if (first > 0)
                 SelectedPage = Pages[first - 1];
             
-            if(SelectedPage == null)
+            if(SelectedPage == null || pagesRemoved.Contains(SelectedPage))
                 SelectedPage = pagesRemoved.Last();
             
 

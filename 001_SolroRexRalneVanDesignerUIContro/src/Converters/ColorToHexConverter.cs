@@ -61,7 +61,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker.Converters
 				int tempG = int.Parse(g, NumberStyles.HexNumber);
 				int tempB = int.Parse(b, NumberStyles.HexNumber);
 
-				color = Color.FromArgb(255, (byte)tempR, (byte)tempG, (byte)tempB);
+				color = Color.FromArgb((byte)tempA, (byte)tempR, (byte)tempG, (byte)tempB);
 			}
 			catch
 			{

@@ -29,7 +29,6 @@ namespace SolroRex.RalneVanDesigner.UI.RalneVanDesigner
 
         private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // The picker's checks follow only its LayoutId setter.
             if (e.PropertyName == "SelectedPage" && ViewModel.SelectedPage != null)
             {
                 layoutPicker.LayoutId = ViewModel.SelectedPage.LayoutId;
