@@ -132,7 +132,7 @@ namespace SolroRex.RalneVanDesigner.Logic.ViewModel
 
 		public ICommand ClearPageCommand
         {
-			get { return _clearPageCommand ?? (_clearPageCommand = new SimpleCommand(param => ClearPage(), param => SelectedPages != null && (SelectedPages as IEnumerable).OfType<PageViewModel>().Any(page => page.Photos.Any(i => i.Image != null)))); }
+			get { return _clearPageCommand ?? (_clearPageCommand = new SimpleCommand(param => ClearPage(), param => SelectedPages != null && SelectedPages.OfType<PageViewModel>().Any(page => page.Photos.Any(i => i.Image != null)))); }
 		}
 
 		/// <summary>

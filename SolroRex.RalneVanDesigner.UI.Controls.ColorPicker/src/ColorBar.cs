@@ -193,11 +193,11 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
       {
         if (this.Orientation == Orientation.Horizontal)
         {
-          result = (double)absolutePosition.X / this.colorPanel.ActualWidth;
+          result = absolutePosition.X / this.colorPanel.ActualWidth;
         }
         else
         {
-          result = (double)absolutePosition.Y / this.colorPanel.ActualHeight;
+          result = absolutePosition.Y / this.colorPanel.ActualHeight;
         }
       }
       // Dragging past either end yields values outside 0..1. Clamping keeps degree within [0,

@@ -40,7 +40,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 				"SelectedColor",
 				typeof(NotifiedColor),
 				typeof(ColorMap),
-				new UIPropertyMetadata(new NotifiedColor((byte) 255, (byte) 255, (byte) 255), OnSelectedColorChanged));
+				new UIPropertyMetadata(new NotifiedColor(255, 255, 255), OnSelectedColorChanged));
 
 		private ColorMapData colorMapHelper = new ColorMapData();
 
@@ -59,7 +59,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker
 		{
 			// The metadata default is one NotifiedColor instance shared by every map. A current value
 			// gives each map its own instance, and a template binding or local value still replaces it.
-			SetCurrentValue(SelectedColorProperty, new NotifiedColor((byte) 255, (byte) 255, (byte) 255));
+			SetCurrentValue(SelectedColorProperty, new NotifiedColor(255, 255, 255));
 			this.SizeChanged += OnSizeChanged;
 		}
 

@@ -36,7 +36,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker.Utilities
       result.EndPoint = new Point(1, 0.5);
       for (int i = 0; i < this.colors.Length; i++)
       {
-        GradientStop gs = new GradientStop(colors[i], (double)i / (double)(this.colors.Length - 1));
+        GradientStop gs = new GradientStop(colors[i], (double)i / (this.colors.Length - 1));
         result.GradientStops.Add(gs);
       }
 
@@ -50,7 +50,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker.Utilities
       result.EndPoint = new Point(0.5, 1);
       for (int i = 0; i < this.colors.Length; i++)
       {
-        GradientStop gs = new GradientStop(colors[i], (double)i / (double)(this.colors.Length - 1));
+        GradientStop gs = new GradientStop(colors[i], (double)i / (this.colors.Length - 1));
         result.GradientStops.Add(gs);
       }
 

@@ -12,7 +12,7 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.ColorPicker.Utilities
 		private Color color;
 
 		public NotifiedColor()
-			: this((byte) 0, (byte) 0, (byte) 0)
+			: this(0, 0, 0)
 		{
 		}
 
