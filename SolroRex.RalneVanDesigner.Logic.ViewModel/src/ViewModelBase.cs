@@ -24,11 +24,11 @@ public abstract class ViewModelBase : DispatcherObject, INotifyPropertyChanged, 
 			do
 			{
 				current = comparand;
-				PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(current, value);
+				PropertyChangedEventHandler combined = (PropertyChangedEventHandler)Delegate.Combine(current, value);
 				// Publish the combined list only if the field still holds the snapshot taken; if
 				// another thread changed it first, retry with the value it returned, so no
 				// concurrent subscription is lost.
-				comparand = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref m_PropertyChanged, value2, current);
+				comparand = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref m_PropertyChanged, combined, current);
 			} while (comparand != current);
 		}
 		remove
@@ -38,8 +38,8 @@ public abstract class ViewModelBase : DispatcherObject, INotifyPropertyChanged, 
 			do
 			{
 				current = comparand;
-				PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(current, value);
-				comparand = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref m_PropertyChanged, value2, current);
+				PropertyChangedEventHandler remaining = (PropertyChangedEventHandler)Delegate.Remove(current, value);
+				comparand = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref m_PropertyChanged, remaining, current);
 			} while (comparand != current);
 		}
 	}

@@ -57,10 +57,10 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
                 grid.SetAttributeValue("Tag", null);
 
                 //inserts xml namespcaces
-                var removeAttribute = grid.ToString().Insert(5, " xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" ");
+                var layoutXaml = grid.ToString().Insert(5, " xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" ");
 
                 //adds to _layouts Id and string
-                _layouts.Add(layoutId, removeAttribute);
+                _layouts.Add(layoutId, layoutXaml);
             }
         }
 
@@ -75,11 +75,11 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
                 throw new ArgumentException(String.Format("There is no layout in collection with such a key: {0}", key), "key");
 
             //loades grid from string
-            var context = new XamlReader();
+            var xamlReader = new XamlReader();
 
             // Each call parses the stored markup again, so every caller gets a new Grid; one
             // element can't sit in two parents, so the header and menu items can't share one.
-            return (Grid)context.LoadAsync(XmlReader.Create(new StringReader(_layouts[key])));
+            return (Grid)xamlReader.LoadAsync(XmlReader.Create(new StringReader(_layouts[key])));
         }
     }
 }

@@ -118,10 +118,10 @@ namespace SolroRex.RalneVanDesigner.UI.Controls.LayoutPicker
 
             //Select item in menu, that equals to
             //changed value of Designer.Layout.Id
-            var li1 = currentLayout.Items.OfType<MenuItem>().Where(i => i.Tag.ToString() == numberOfPhotos).FirstOrDefault();
+            var photoCountItem = currentLayout.Items.OfType<MenuItem>().Where(i => i.Tag.ToString() == numberOfPhotos).FirstOrDefault();
             // The parent match is also done by first character, as in the setter.
-            if (li1 != null) 
-                li1.IsChecked = true;
+            if (photoCountItem != null) 
+                photoCountItem.IsChecked = true;
             ((MenuItem)(e.OriginalSource)).IsChecked = true;
 
             //Sets layout to current layout
